@@ -10,8 +10,8 @@ namespace ESBackup
 {
     public partial class Form1 : Form
     {
-        private const int MODE_FULL = 1;
-        private const int MODE_INCREMENTAL = 2;
+        public const int MODE_FULL = 1;
+        public const int MODE_INCREMENTAL = 2;
         private string CONF_FILE = "conf.xml";
 
         private bool conf_ok;
