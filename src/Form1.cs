@@ -58,47 +58,58 @@ namespace ESBackup
             // With no resolver, DTD and external references in the file are not fetched.
             cFile.XmlResolver = null;
             string tagName = "";
-            while (cFile.Read())
+            try
             {
-                // Text takes the name of the last element opened. A repeated tag keeps its last
-                // value, and unknown tags are ignored.
-                if (cFile.NodeType == XmlNodeType.Element)
-                    tagName = cFile.Name;
-                if (cFile.NodeType == XmlNodeType.Text)
+                while (cFile.Read())
                 {
-                    switch (tagName)
+                    // Text takes the name of the last element opened. A repeated tag keeps its last
+                    // value, and unknown tags are ignored.
+                    if (cFile.NodeType == XmlNodeType.Element)
+                        tagName = cFile.Name;
+                    if (cFile.NodeType == XmlNodeType.Text)
                     {
-                        case "source":
-                            source_dir = cFile.Value.Trim();
-                            break;
-                        case "dest":
-                            dest_dir = cFile.Value.Trim();
-                            break;
-                        case "mode":
-                            string s = cFile.Value.Trim();
-                            // Matching ignores case, and any other value falls back to full. With
-                            // no mode tag, backup_mode stays full and backup_mode_str stays null,
-                            // so no mode line is shown.
-                            switch (s.ToUpper())
-                            {
-                                case "FULL":
-                                    backup_mode = MODE_FULL;
-                                    backup_mode_str = "\nMode: FULL BACKUP";
-                                    break;
-                                case "INCREMENTAL":
-                                    backup_mode = MODE_INCREMENTAL;
-                                    backup_mode_str = "\nMode: INCREMENTAL BACKUP";
-                                    break;
-                                default:
-                                    backup_mode = MODE_FULL;
-                                    backup_mode_str = "\nMode: FULL BACKUP";
-                                    break;
-                            }
-                            break;
+                        switch (tagName)
+                        {
+                            case "source":
+                                source_dir = cFile.Value.Trim();
+                                break;
+                            case "dest":
+                                dest_dir = cFile.Value.Trim();
+                                break;
+                            case "mode":
+                                string s = cFile.Value.Trim();
+                                // Matching ignores case, and any other value falls back to full. With
+                                // no mode tag, backup_mode stays full and backup_mode_str stays null,
+                                // so no mode line is shown.
+                                switch (s.ToUpper())
+                                {
+                                    case "FULL":
+                                        backup_mode = MODE_FULL;
+                                        backup_mode_str = "\nMode: FULL BACKUP";
+                                        break;
+                                    case "INCREMENTAL":
+                                        backup_mode = MODE_INCREMENTAL;
+                                        backup_mode_str = "\nMode: INCREMENTAL BACKUP";
+                                        break;
+                                    default:
+                                        backup_mode = MODE_FULL;
+                                        backup_mode_str = "\nMode: FULL BACKUP";
+                                        break;
+                                }
+                                break;
+                        }
+
                     }
 
                 }
-
+            }
+            catch (XmlException)
+            {
+                return "Error: configuration file is not valid.";
+            }
+            finally
+            {
+                cFile.Close();
             }
 
             // Checks run in order and the first failure is the only message shown.

@@ -27,10 +27,10 @@ namespace ESBackup.Tests
             Directory.Delete(root, true);
         }
 
-        // Each case gets a working folder of its own: ReadConf leaves conf.xml open.
+        // Every case rewrites conf.xml in the same working folder, so each form must have closed it.
         private bool BackupEnabled(string conf)
         {
-            Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(root, Guid.NewGuid().ToString("N"))).FullName;
+            Environment.CurrentDirectory = root;
             if (conf != null)
                 File.WriteAllText("conf.xml", conf);
             using (Form1 form = new Form1())
@@ -52,6 +52,7 @@ namespace ESBackup.Tests
             Assert.False(BackupEnabled(Conf(src, "")));
             Assert.False(BackupEnabled(Conf(src + "-missing", dst)));
             Assert.False(BackupEnabled(Conf(src, dst + "-missing")));
+            Assert.False(BackupEnabled("<conf><source>" + src + "</source><dest>" + dst));
         }
 
         // Sets CopyClass up as Form1.backup_btn_Click does, and runs DoWork to its end.
