@@ -46,7 +46,7 @@ namespace ESBackup
             this.info_bottom_lbl.Size = new System.Drawing.Size(488, 18);
             this.info_bottom_lbl.TabIndex = 0;
             this.info_bottom_lbl.Text = "label1";
-            this.info_bottom_lbl.Click += new System.EventHandler(this.label1_Click);
+            this.info_bottom_lbl.Click += new System.EventHandler(this.info_bottom_lbl_Click);
             // 
             // info_main_lbl
             // 

@@ -128,7 +128,7 @@ namespace ESBackup
             return "";
         }
 
-        private void label1_Click(object sender, EventArgs e)
+        private void info_bottom_lbl_Click(object sender, EventArgs e)
         {
             System.Diagnostics.Process.Start("http://www.samplestudio.example");
         }
