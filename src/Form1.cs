@@ -189,7 +189,7 @@ namespace ESBackup
             while (newThread.ThreadState != System.Threading.ThreadState.Stopped)
             {
                 if (source_dir_size > 0)
-                    progressBar1.Value = (int)Math.Min(100, (current_progress_size * 100) / source_dir_size);
+                    progressBar1.Value = (int)Math.Min(progressBar1.Maximum, (current_progress_size * 100) / source_dir_size);
                 Application.DoEvents();
                 Thread.Sleep(300);
             }
