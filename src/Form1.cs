@@ -77,11 +77,10 @@ namespace ESBackup
                                 dest_dir = cFile.Value.Trim();
                                 break;
                             case "mode":
-                                string s = cFile.Value.Trim();
                                 // Matching ignores case, and any other value falls back to full. With
                                 // no mode tag, backup_mode stays full and backup_mode_str stays null,
                                 // so no mode line is shown.
-                                switch (s.ToUpper())
+                                switch (cFile.Value.Trim().ToUpper())
                                 {
                                     case "FULL":
                                         backup_mode = MODE_FULL;
@@ -158,12 +157,11 @@ namespace ESBackup
             copyobj.mForm = this;
 
             // calculating source directory size to be written
-            DirectoryInfo thedir = new DirectoryInfo(source_dir);
             try
             {
                 // Sizing runs on the UI thread before copying starts. Any exception from any
                 // subfolder cancels the whole backup with ret = 2.
-                source_dir_size = DirSize(thedir);
+                source_dir_size = DirSize(new DirectoryInfo(source_dir));
             }
             catch
             {
@@ -226,14 +224,12 @@ namespace ESBackup
         {
             long Size = 0;
             // Add file sizes.
-            FileInfo[] fis = d.GetFiles();
-            foreach (FileInfo fi in fis)
+            foreach (FileInfo fi in d.GetFiles())
             {
                 Size += fi.Length;
             }
             // Add subdirectory sizes.
-            DirectoryInfo[] dis = d.GetDirectories();
-            foreach (DirectoryInfo di in dis)
+            foreach (DirectoryInfo di in d.GetDirectories())
             {
                 Size += DirSize(di);
             }
@@ -242,8 +238,7 @@ namespace ESBackup
 
         private void cancel_btn_Click(object sender, EventArgs e)
         {
-            DialogResult dr = MessageBox.Show("Are you sure you want to interrup current backup operation?", Application.ProductName + " " + product_version, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-            if (dr == DialogResult.No)
+            if (MessageBox.Show("Are you sure you want to interrup current backup operation?", Application.ProductName + " " + product_version, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
             {
                 return;
             }
